@@ -81,10 +81,8 @@ namespace UNOConsole
         }
         private void DrawCircle()
         {
-            // The first three map children are removed before the new circle is added. This throws
-            // if the map holds fewer than three children, and removes other overlays if any were
-            // added in front of the circle.
-            MyMap.Children.RemoveRange(0, 3);
+            // The previous circle is removed before the new one is added.
+            MyMap.Children.Clear();
             // Metres per pixel at this latitude and zoom, from the Web Mercator ground resolution:
             // at zoom 15 on the equator, 156543 / 32768 gives about 4.78 m per pixel.
             double resolution = 156543 * Math.Cos(_loc.Latitude * Math.PI / 180) / Math.Pow(2, MyMap.ZoomLevel);
