@@ -2,7 +2,7 @@ using System;
 
 namespace UNOCommon
 {
-    #region windwos api用
+    #region windows api用
 
     /// <summary>
     /// The type is uint because GenericRead sets the top bit, which does not fit in int.
