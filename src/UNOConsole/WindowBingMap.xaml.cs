@@ -49,11 +49,9 @@ namespace UNOConsole
 
         void FitToScreen()
         {
-            double scale;
-            Rect workarea = SystemParameters.WorkArea;
             // 989 by 628 is the fixed size of gridRoot in the XAML. The smaller ratio is used so
             // the window fits both ways, and 0.9 leaves a margin inside the work area.
-            scale = Math.Min(workarea.Width / 989, SystemParameters.WorkArea.Height / 628);
+            double scale = Math.Min(SystemParameters.WorkArea.Width / 989, SystemParameters.WorkArea.Height / 628);
             gridRoot.LayoutTransform = new ScaleTransform(scale * 0.9, scale * 0.9);
         }
 
