@@ -39,7 +39,7 @@ namespace UNOConsole
             SystemEvents.DisplaySettingsChanged += new EventHandler(this.DisplaySettingsChanged);
 
             //位置更新イベントの登録。ロケーションを更新された際の処理
-            watcher.PositionChanged += (watcher_PositionChanged);
+            watcher.PositionChanged += watcher_PositionChanged;
 
         }
         private void DisplaySettingsChanged(object sender, EventArgs e)
