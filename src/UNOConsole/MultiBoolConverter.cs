@@ -13,7 +13,7 @@ namespace UNOConsole {
 
         public virtual object Convert(object[] values, Type targetType, object parameter, CultureInfo culture) {
             // 引数が何らかの条件を満たしている場合だけTrueを返す.
-            return 0 < values.Length && values.All(value => (bool)value);
+            return 0 < values.Length && values.All(value => value is bool && (bool)value);
         }
 
         /// <summary>

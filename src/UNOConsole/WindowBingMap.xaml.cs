@@ -35,8 +35,9 @@ namespace UNOConsole
 
             FitToScreen();
             // FitToScreen runs again whenever the display settings change, so the scale follows
-            // the new work area.
+            // the new work area. The static event is left when the window closes.
             SystemEvents.DisplaySettingsChanged += new EventHandler(this.DisplaySettingsChanged);
+            Closed += (sender, e) => SystemEvents.DisplaySettingsChanged -= new EventHandler(this.DisplaySettingsChanged);
 
             //位置更新イベントの登録。ロケーションを更新された際の処理
             watcher.PositionChanged += watcher_PositionChanged;
@@ -101,8 +102,10 @@ namespace UNOConsole
                 Data = circle
             };
             MyMap.Children.Add(circlePath);
-            // Setting the centre again raises ViewChangeOnFrame, which calls this method again.
-            MyMap.Center = new Microsoft.Maps.MapControl.WPF.Location(_loc.Latitude, _loc.Longitude);
+            // The centre is set only when it is not the rounded one yet, so the ViewChangeOnFrame
+            // that it raises calls this method once more and no further.
+            if (MyMap.Center.Latitude != _loc.Latitude || MyMap.Center.Longitude != _loc.Longitude)
+                MyMap.Center = new Microsoft.Maps.MapControl.WPF.Location(_loc.Latitude, _loc.Longitude);
             MyMap.Focus();
         }
         private void Button_Click(object sender, RoutedEventArgs e)
@@ -210,10 +213,12 @@ namespace UNOConsole
                     req.Proxy = wp;
                 }
 
-                HttpWebResponse res = (HttpWebResponse)req.GetResponse();
-
-                StreamReader sr = new StreamReader(res.GetResponseStream());
-                var document = sr.ReadToEnd();
+                string document;
+                using (HttpWebResponse res = (HttpWebResponse)req.GetResponse())
+                using (StreamReader sr = new StreamReader(res.GetResponseStream()))
+                {
+                    document = sr.ReadToEnd();
+                }
                 RootObject ro = JsonConvert.DeserializeObject<RootObject>(document);
                 // Only the first resource of the first set is used. A count of zero is reported as
                 // a failure.
@@ -235,7 +240,8 @@ namespace UNOConsole
             catch (WebException ex)
             {
                 // ex.Response is null when there was no HTTP response at all, for example a
-                // connection failure. Other status codes show no message.
+                // connection failure. Any error status, such as 401 for a wrong key, shows the
+                // message too, and the response is closed.
                 HttpWebResponse res = (HttpWebResponse)ex.Response;
                 if (res == null)
                 {
@@ -249,11 +255,12 @@ namespace UNOConsole
                         MessageBoxButton.OK, MessageBoxImage.Hand);
 
                 }
-                if (res.StatusCode == HttpStatusCode.InternalServerError)
+                else
                 {
                     MessageBox.Show(Properties.Resources.ERR_COULD_NOT_RETRIEVE_CURRENT_LOCATION, Properties.Resources.ERROR,
                         MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
+                res.Close();
 
             }
             
