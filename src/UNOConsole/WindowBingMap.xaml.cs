@@ -249,17 +249,8 @@ namespace UNOConsole
                         MessageBoxButton.OK, MessageBoxImage.Hand);
                     return;
                 }
-                if (res.StatusCode == HttpStatusCode.BadRequest)
-                {
-                    MessageBox.Show(Properties.Resources.ERR_COULD_NOT_RETRIEVE_CURRENT_LOCATION, Properties.Resources.ERROR,
-                        MessageBoxButton.OK, MessageBoxImage.Hand);
-
-                }
-                else
-                {
-                    MessageBox.Show(Properties.Resources.ERR_COULD_NOT_RETRIEVE_CURRENT_LOCATION, Properties.Resources.ERROR,
-                        MessageBoxButton.OK, MessageBoxImage.Hand);
-                }
+                MessageBox.Show(Properties.Resources.ERR_COULD_NOT_RETRIEVE_CURRENT_LOCATION, Properties.Resources.ERROR,
+                    MessageBoxButton.OK, MessageBoxImage.Hand);
                 res.Close();
 
             }
